@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// One radiator entry in the parts catalogue. The constructor stores each argument unchanged and
@@ -220,5 +219,54 @@ public class Engines : IComparable<Engines>
             return 1;
         }
         return enginehorses - other.enginehorses;
+    }
+}
+
+/// <summary>
+/// One fuselage entry in the parts catalogue; it also carries where the empennage and the
+/// engines sit on it.
+/// </summary>
+public class Fuselages
+{
+    public int fuselagenumber;
+    public string fuselagename;
+    public float fuselagedrag;
+    public float fuselagelength;
+    public int fuselageweight;
+    public int fuselagemaxload;
+    public int fuselagecost;
+    public string fuselagepitch;
+    public float empennageheight;
+    public int fuselageuvamount;
+    public int enginenumber;
+    public float engine1y;
+    public float engine1x;
+    public int engine1angle;
+    public float engine2y;
+    public float engine2x;
+    public int engine2angle;
+
+    public Fuselages(int newFuselageNumber, string newFuselageName, float newFuselageDrag, float newFuselageLength,
+        int newFuselageWeight, int newFuselageMaxload, int newFuselageCost, string newFuselagePitch, float newEmpennageHeight,
+        int newFuselageUvAmount, int newEngineNumber, float newEngine1y, float newEngine1x, int newEngine1angle,
+        float newEngine2y, float newEngine2x, int newEngine2angle)
+    {
+        fuselagenumber = newFuselageNumber;
+        fuselagename = newFuselageName;
+        fuselagedrag = newFuselageDrag;
+        fuselagelength = newFuselageLength;
+        fuselageweight = newFuselageWeight;
+        fuselagemaxload = newFuselageMaxload;
+        fuselagecost = newFuselageCost;
+        fuselagepitch = newFuselagePitch;
+        empennageheight = newEmpennageHeight;
+        fuselageuvamount = newFuselageUvAmount;
+        enginenumber = newEngineNumber;
+        engine1y = newEngine1y;
+        engine1x = newEngine1x;
+        engine1angle = newEngine1angle;
+        engine2y = newEngine2y;
+        engine2x = newEngine2x;
+        engine2angle = newEngine2angle;
     }
 }
