@@ -27,6 +27,9 @@ public class IntroPage : MonoBehaviour {
 		SerializedData.g_data.g_ads = ads;
 		SerializedData.g_data.g_Save();
 		counter = 0;
+		if (ads) {
+			RequestBanner ();
+		}
 	}
 
 	private void Update() {
@@ -56,7 +59,7 @@ public class IntroPage : MonoBehaviour {
 			.AddTestDevice(AdRequest.TestDeviceSimulator)
 				.AddTestDevice("YOUR_TEST_DEVICE_ID")
 				.Build();
-		BannerView bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
+		bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
 		bannerView.LoadAd(request);
 	}
 

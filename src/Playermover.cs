@@ -276,8 +276,9 @@ public class Playermover : MonoBehaviour
         GameObject newemp = (GameObject)Instantiate(Resources.Load("emp" + SerializedData.g_data.g_Emptype.ToString() + "uv" + SerializedData.g_data.g_EmpUVtype.ToString()), new Vector3(0, 0, 0), Quaternion.Euler(0, 90, 0));
         newemp.transform.parent = Player.transform;
 
-        // Placed along the fuselage length at the saved empennage height.
-        newemp.transform.localPosition = new Vector3(0, publicFuselagelength, SerializedData.g_data.g_Empennageheight);
+        // Placed behind the fuselage by its length and raised by the saved empennage height, as in
+        // the hangar.
+        newemp.transform.localPosition = new Vector3(0, SerializedData.g_data.g_Empennageheight, -publicFuselagelength);
 
         newemp.name = "empobject";
     }

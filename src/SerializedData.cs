@@ -364,6 +364,7 @@ public class SerializedData : MonoBehaviour {
 		g_pedalscale = 1;
 		
 		g_Emps = new string[2];
+		g_Props = new string[2];
 		g_Engines = new string[2];
 		g_Fuselages = new string[2];
 		g_Floats = new string[2];
@@ -371,12 +372,14 @@ public class SerializedData : MonoBehaviour {
 		g_showtutorial = true;
 		
 		g_Emps[0] = "0uv0";
+		g_Props[0] = "0uv0";
 		g_Engines[0] = "0uv0";
 		g_Fuselages[0] = "0uv0";
 		g_Floats[0] = "0uv0";
 		g_Wings[0] = "0uv0";
 		
 		g_Emps[1] = "0uv0";
+		g_Props[1] = "0uv0";
 		g_Engines[1] = "0uv0";
 		g_Fuselages[1] = "0uv0";
 		g_Floats[1] = "0uv0";

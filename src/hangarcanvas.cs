@@ -585,6 +585,7 @@ public class hangarcanvas: MonoBehaviour {
 		WingFromString ();
 		FloatFromString ();
 		EmpFromString ();
+		PropFromString ();
 
         RadiatorGetSaved();
 

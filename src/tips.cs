@@ -21,7 +21,7 @@ public class tips : MonoBehaviour {
 	private bool tipswitch;
 	private float tipstimer;
 	private int tipscount=1;
-	private bool dialogswitch;
+	private bool dialogswitch=true;
 	private float dialogtimer;
 	private int dialogcount=1;
 
