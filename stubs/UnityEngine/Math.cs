@@ -93,7 +93,7 @@ namespace UnityEngine
         static float Degrees(float radians)
         {
             float degrees = (float)(radians * 180 / Math.PI) % 360;
-            degrees = degrees < 0 ? degrees + 360 : degrees;
+            degrees = degrees <= 0 ? degrees + 360 : degrees;
             return degrees >= 359.9995f ? 0 : degrees;
         }
 
