@@ -1,52 +1,37 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using UnityEngine;
 using Xunit;
-
-// The scripts keep their state in statics, so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class SaveFileTests
 {
-    static SerializedData Awake(string folder)
-    {
-        Application.persistentDataPath = folder;
-        return new GameObject("SerializedData").AddComponent<SerializedData>();
-    }
-
-    static string NewFolder()
-    {
-        Engine.Clear();
-        return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-    }
-
     [Fact]
     public void Job1_SaveFile_FirstRunWritesStartingStateAndLaterRunsLoadIt()
     {
-        string folder = NewFolder();
-        SerializedData first = Awake(folder);
-        Assert.True(File.Exists(Path.Combine(folder, "playerinfo.dat")));
-        Assert.Same(first, SerializedData.g_data);
-        Assert.Equal(5000, first.g_credits);
+        Game.Start();
+        Assert.True(File.Exists(Path.Combine(Game.Folder, "playerinfo.dat")));
+        Assert.Equal(5000, SerializedData.g_data.g_credits);
+        Assert.Equal(new[] { "0uv0", "0uv0" }, SerializedData.g_data.g_Props);
 
-        first.g_credits = 1234;
-        first.g_Proptype = "2uv1";
-        first.g_Save();
-        SerializedData later = Awake(folder);
-        Assert.Equal(1234, later.g_credits);
-        Assert.Equal("2uv1", later.g_Proptype);
+        SerializedData.g_data.g_credits = 1234;
+        SerializedData.g_data.g_Proptype = "2uv1";
+        SerializedData.g_data.g_Save();
+        Game.Restart();
+        Assert.Equal(1234, SerializedData.g_data.g_credits);
+        Assert.Equal("2uv1", SerializedData.g_data.g_Proptype);
 
-        later.g_Reset();
-        Assert.Equal(5000, Awake(folder).g_credits);
+        SerializedData.g_data.g_Reset();
+        Game.Restart();
+        Assert.Equal(5000, SerializedData.g_data.g_credits);
+        Assert.Equal(5, SerializedData.g_data.version);
     }
 
     [Fact]
     public void SaveFile_OlderVersionKeepsTheDefaultsOfTheFieldsItLacks()
     {
-        SerializedData data = Awake(NewFolder());
+        Game.Start();
+        SerializedData data = SerializedData.g_data;
         data.version = 3;
         data.g_ads = false;
         data.g_TurnSpeed = 7;
@@ -54,8 +39,8 @@ public class SaveFileTests
         data.g_credits = 10;
         data.g_Save();
 
-        data.Defaults();
-        data.g_Load();
+        Game.Restart();
+        data = SerializedData.g_data;
         Assert.Equal(3, data.version);
         Assert.True(data.g_ads);
         Assert.Equal(1f, data.g_TurnSpeed);
@@ -66,12 +51,11 @@ public class SaveFileTests
     [Fact]
     public void SaveFile_UnexpectedTypeIsRefused()
     {
-        string folder = NewFolder();
-        SerializedData data = Awake(folder);
-        using (FileStream stream = File.Create(Path.Combine(folder, "playerinfo.dat")))
+        Game.Start();
+        using (FileStream stream = File.Create(Path.Combine(Game.Folder, "playerinfo.dat")))
         {
             new BinaryFormatter().Serialize(stream, new List<int> { 1 });
         }
-        Assert.Throws<SerializationException>(() => data.g_Load());
+        Assert.Throws<SerializationException>(() => SerializedData.g_data.g_Load());
     }
 }
