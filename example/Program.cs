@@ -67,12 +67,12 @@ public static class Program
                 break;
             case "call":
                 Component target = Find(words[1], out string method);
-                MethodInfo call = target.GetType().GetMethod(method);
+                MethodInfo call = target.GetType().GetMethod(method) ?? throw new ArgumentException("no " + words[1]);
                 call.Invoke(target, call.GetParameters().Length == 0 ? null : new object[] { Number(words[2]) });
                 break;
             case "set":
                 Component owner = Find(words[1], out string field);
-                FieldInfo inspector = owner.GetType().GetField(field);
+                FieldInfo inspector = owner.GetType().GetField(field) ?? throw new ArgumentException("no " + words[1]);
                 inspector.SetValue(owner, Convert.ChangeType(words[2], inspector.FieldType, CultureInfo.InvariantCulture));
                 break;
             case "show":
