@@ -21,6 +21,10 @@ static class Game
     /// </summary>
     public static void Start()
     {
+        if (Folder != null)
+        {
+            Directory.Delete(Folder, true);
+        }
         Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         Restart();
     }
