@@ -14,8 +14,7 @@ namespace UnityEngine
         /// </summary>
         public static void Destroy(Object obj)
         {
-            GameObject target = obj is Component c ? c.gameObject : obj as GameObject;
-            if (target != null)
+            if (obj is GameObject target)
             {
                 target.destroyed = true;
             }
