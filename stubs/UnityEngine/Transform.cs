@@ -1,13 +1,10 @@
 // Stand-in for the Unity engine (UnityEngine): the Transform, with only the members that the
 // game's scripts call. Own code, written from those callers.
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public class Transform : Component
     {
         Transform parentTransform;
-        internal readonly List<Transform> children = new List<Transform>();
 
         public Vector3 localPosition { get; set; }
         internal Quaternion localRotation { get; set; } = Quaternion.identity;
@@ -53,9 +50,7 @@ namespace UnityEngine
                 Vector3 worldPosition = position;
                 Quaternion worldRotation = rotation;
                 Vector3 worldScale = lossyScale;
-                parentTransform?.children.Remove(this);
                 parentTransform = value;
-                parentTransform?.children.Add(this);
                 position = worldPosition;
                 rotation = worldRotation;
                 localScale = parentTransform == null ? worldScale : Vector3.Divide(worldScale, parentTransform.lossyScale);
