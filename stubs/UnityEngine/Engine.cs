@@ -118,7 +118,7 @@ namespace UnityEngine
 
         static bool Running(MonoBehaviour script)
         {
-            return script.enabled && script.gameObject.alive && script.gameObject.activeInHierarchy;
+            return script.enabled && script.gameObject.live;
         }
 
         /// <summary>

@@ -77,6 +77,9 @@ namespace UnityEngine
         // not yet destroyed, nor under a destroyed parent
         internal bool alive => !destroyed && (transform.parent == null || transform.parent.gameObject.alive);
 
+        // what the scripts and the engine see: alive and active
+        internal bool live => alive && activeInHierarchy;
+
         public void SetActive(bool value)
         {
             active = value;
@@ -131,7 +134,7 @@ namespace UnityEngine
         {
             foreach (GameObject candidate in Engine.scene)
             {
-                if (candidate.name == name && candidate.alive && candidate.activeInHierarchy)
+                if (candidate.name == name && candidate.live)
                 {
                     return candidate;
                 }

@@ -19,7 +19,7 @@ namespace UnityEngine
                 foreach (GameObject o in Engine.scene)
                 {
                     Camera camera = o.GetComponent<Camera>();
-                    if (camera != null && camera.enabled && o.tag == "MainCamera" && o.alive && o.activeInHierarchy)
+                    if (camera != null && camera.enabled && o.tag == "MainCamera" && o.live)
                     {
                         return camera;
                     }
@@ -69,7 +69,7 @@ namespace UnityEngine
             bool hit = false;
             foreach (GameObject o in Engine.scene)
             {
-                if (!o.alive || !o.activeInHierarchy || o.GetComponent<Camera>() != null)
+                if (!o.live || o.GetComponent<Camera>() != null)
                 {
                     continue;
                 }
