@@ -520,6 +520,7 @@ public class hangarcanvas: MonoBehaviour {
 
 		if(Shop_UI){
 			tips.hangar_ui_set = false;
+			credits = SerializedData.g_data.g_credits;
 			if(Layout==1){
 			  ShopUI.gameObject.SetActive(true);
 			  LandInstallButton.gameObject.SetActive(false);

@@ -92,6 +92,9 @@ public class HangarTests
         Shows("PortNoMoneyButton");
         Game.Run("call hangarcanvas.goRad", "call hangarcanvas.button_buy");
         Shows("PortSellButton");
+        // 4000 credits are left for the 5000 fuselage
+        Game.Run("call hangarcanvas.goFuselage", "call hangarcanvas.button_up");
+        Shows("PortNoMoneyButton");
     }
 
     [Fact]
