@@ -268,30 +268,30 @@ public class SerializedData : MonoBehaviour {
 		if (File.Exists (Application.persistentDataPath + "/playerinfo.dat")) {
 			BinaryFormatter formatter = new BinaryFormatter ();
 			formatter.Binder = new PlayerDataBinder ();
-			FileStream stream = File.Open (Application.persistentDataPath + "/playerinfo.dat", FileMode.Open);
+			using FileStream stream = File.Open (Application.persistentDataPath + "/playerinfo.dat", FileMode.Open);
 			
 			PlayerData data = (PlayerData)formatter.Deserialize (stream);
 			stream.Close ();
 			
-			// The file's own version replaces the default and is what the next g_Save writes.
-			version = data.version;
+			// The gates read the file's own version; version keeps the current one from Defaults,
+			// which the next g_Save writes.
 
 
-			if (version > 4) {
+			if (data.version > 4) {
 				g_ads = data.g_ads;
 			}
 
-			if (version > 3) {
+			if (data.version > 3) {
 				g_TurnSpeed = data.g_TurnSpeed;
 			}
 
-			if (version > 2) {
+			if (data.version > 2) {
 				g_pedalscale = data.g_pedalscale;
 				
 			}
 
-			// A file at version 1 or lower keeps all defaults apart from the version.
-			if (version > 1) {
+			// A file at version 1 or lower keeps all defaults.
+			if (data.version > 1) {
 				
 				g_credits = data.g_credits;
 				g_Emps = data.g_Emps;

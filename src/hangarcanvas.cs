@@ -1699,10 +1699,8 @@ public class hangarcanvas: MonoBehaviour {
     }
 
 	public void speedsave(){
-		// This formula differs from speedcalc: every part counts once, times 11.5. Example: engine
-		// 2, fuselage 1, float 0, wing 1 gives 100 + 4*11.5 = 146. Whichever of the two ran last
-		// sets g_MaxSpeed, so a purchase stores this value.
-		totalSpeed = Mathf.RoundToInt(100+((SerializedData.g_data.g_Enginetype+SerializedData.g_data.g_Fuselagetype+SerializedData.g_data.g_Floattype+SerializedData.g_data.g_Wingtype)*11.5f));
+		// The same formula as speedcalc, so a purchase and a later browse store the same speed.
+		totalSpeed = Mathf.RoundToInt(100+((SerializedData.g_data.g_Enginetype*3)+SerializedData.g_data.g_Fuselagetype+SerializedData.g_data.g_Floattype+SerializedData.g_data.g_Wingtype)*7.7f);
         SerializedData.g_data.g_MaxSpeed = totalSpeed;
         SerializedData.g_data.g_Save();
     }			

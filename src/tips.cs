@@ -201,9 +201,10 @@ public class tips : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Restarts the timer and moves on; reaching 3 hides the dialogs and starts the tips at once.
+	/// Hides the dialog showing, restarts the timer and moves on; reaching 3 starts the tips at once.
 	/// </summary>
 	public void next_dialog(){ //istiyorsa tips'e dusebilsin burada kalabov
+		alldialogfalse();
 		dialogtimer = 0;
 		dialogcount = dialogcount + 1;
 		if (dialogcount == 3) {

@@ -110,8 +110,8 @@ public class HangarTests
         Assert.Equal(1, data.g_Enginetype);
         Assert.Equal(1, data.g_EngineUVtype);
         Assert.Equal(new[] { "0uv0", "0uv0", "1uv1" }, data.g_Engines);
-        // speedsave: 100 + (1 + 0 + 0 + 0) * 11.5, halves to even
-        Assert.Equal(112, data.g_MaxSpeed);
+        // as speedcalc: 100 + (1 * 3 + 0 + 0 + 0) * 7.7
+        Assert.Equal(123, data.g_MaxSpeed);
 
         // an owned part installs free and is not listed again
         Game.Hangar();
@@ -206,5 +206,12 @@ public class HangarTests
 
         Game.Run("call hangarcanvas.goEngine", "frames 1");
         Assert.False(Game.Active("tips_1_landscape"));
+
+        // skipping the first dialog hides it
+        Game.Restart();
+        Game.Hangar();
+        Game.Run("frames 90", "call tips.next_dialog", "frames 90");
+        Assert.False(Game.Active("dialog_1"));
+        Assert.True(Game.Active("dialog_2"));
     }
 }

@@ -41,11 +41,17 @@ public class SaveFileTests
 
         Game.Restart();
         data = SerializedData.g_data;
-        Assert.Equal(3, data.version);
         Assert.True(data.g_ads);
         Assert.Equal(1f, data.g_TurnSpeed);
         Assert.Equal(0.5f, data.g_pedalscale);
         Assert.Equal(10, data.g_credits);
+
+        // the file is saved back at the current version, so a change to a newer field is kept
+        Assert.Equal(5, data.version);
+        data.g_TurnSpeed = 7;
+        data.g_Save();
+        Game.Restart();
+        Assert.Equal(7f, SerializedData.g_data.g_TurnSpeed);
     }
 
     [Fact]
