@@ -1699,10 +1699,8 @@ public class hangarcanvas: MonoBehaviour {
     }
 
 	public void speedsave(){
-		// The same formula as speedcalc, so a purchase and a later browse store the same speed.
-		totalSpeed = Mathf.RoundToInt(100+((SerializedData.g_data.g_Enginetype*3)+SerializedData.g_data.g_Fuselagetype+SerializedData.g_data.g_Floattype+SerializedData.g_data.g_Wingtype)*7.7f);
-        SerializedData.g_data.g_MaxSpeed = totalSpeed;
-        SerializedData.g_data.g_Save();
+		// speedcalc's formula, so a purchase and a later browse store the same speed.
+		speedcalc ();
     }			
 
 	//the fromstring derives public ints for what's being looked at from the saved file string. Bit of scattered lit in this
