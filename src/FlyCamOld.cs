@@ -27,9 +27,9 @@ public class FlyCamOld : MonoBehaviour {
         // becomes -10 and pans -150.
         if(turnbankee.transform.eulerAngles.x > 180)
         {
-            float little = 0 - (360 - turnbankee.transform.eulerAngles.x);
+            float pitch = 0 - (360 - turnbankee.transform.eulerAngles.x);
 
-            camerapan = little * 15;
+            camerapan = pitch * 15;
         
         }
         else

@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class rescaler : MonoBehaviour {
 
-	private float temp_x;
-	private float temp_y;
+	private float start_x;
+	private float start_y;
 
 	// Use this for initialization
 	void Start () {
-		temp_x = transform.localPosition.x;
-		temp_y = transform.localPosition.y;
+		start_x = transform.localPosition.x;
+		start_y = transform.localPosition.y;
 
 	}
 
@@ -18,7 +18,7 @@ public class rescaler : MonoBehaviour {
 	/// </summary>
 	public void Get_Scale(float scale){ //pedal scroll bar slider
 		transform.localScale = new Vector3 (scale, scale, scale);
-		transform.localPosition = new Vector3 (temp_x*scale,temp_y*scale,0); //position seems to slide not to scale in editor
+		transform.localPosition = new Vector3 (start_x*scale,start_y*scale,0); //position seems to slide not to scale in editor
 		SerializedData.g_data.g_pedalscale = scale;
 	}
 
