@@ -11,8 +11,7 @@ public class ClickAction : MonoBehaviour
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
             RaycastHit hit;
-            bool IsHit = Physics.Raycast(ray, out hit, 100);
-            if (IsHit) { Debug.Log(hit.point); } else { Debug.Log("didn't hit anything"); }
+            if (Physics.Raycast(ray, out hit, 100)) { Debug.Log(hit.point); } else { Debug.Log("didn't hit anything"); }
            
 
         }

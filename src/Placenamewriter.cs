@@ -8,7 +8,7 @@ public class Placenamewriter : MonoBehaviour {
 	void Start () {
     
         // Copies the inspector text into the sibling TextMesh, which must exist.
-        GetComponent<TextMesh>().text = (placename).ToString();
+        GetComponent<TextMesh>().text = placename;
 	
 	}
 	
