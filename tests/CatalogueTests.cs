@@ -5,7 +5,7 @@ using Xunit;
 public class CatalogueTests
 {
     [Fact]
-    public void Job14_CatalogueOrdersItself()
+    public void Catalogue_OrdersItself()
     {
         List<Engines> engines = new List<Engines> {
             new Engines(3, "c", "V12", 510, 33, 527, 1.5f, 15000, "", 1.2f, 0),

@@ -8,7 +8,7 @@ public class FlightTests
     static Transform Plane => GameObject.Find("plane").transform;
 
     [Fact]
-    public void Job4_Flight_BuildsTheSavedPlaneAndScalesItByOrientation()
+    public void Flight_BuildsTheSavedPlaneAndScalesItByOrientation()
     {
         Game.Start();
         SerializedData.g_data.g_0_Radiatorbought = 1;
@@ -59,7 +59,7 @@ public class FlightTests
     }
 
     [Fact]
-    public void Job5_FlightCameras_FollowTheOrientationAndTheBank()
+    public void FlightCameras_FollowTheOrientationAndTheBank()
     {
         Game.Start();
         Game.Run("frames 62");
@@ -84,7 +84,7 @@ public class FlightTests
     }
 
     [Fact]
-    public void Job6_FlightEffects_RunTheirFramesAndGo()
+    public void FlightEffects_RunTheirFramesAndGo()
     {
         Game.Start();
         SerializedData.g_data.g_MaxSpeed = 599500;
@@ -132,7 +132,7 @@ public class FlightTests
     }
 
     [Fact]
-    public void Job7_Click_LogsWhereTheRayHits()
+    public void Click_LogsWhereTheRayHits()
     {
         Game.Start();
         Game.Run("frames 62", "click 540 960", "frames 1");
@@ -147,7 +147,7 @@ public class FlightTests
     }
 
     [Fact]
-    public void Job13_PedalSlider_ScalesAndMovesThePedalAndKeepsTheValue()
+    public void PedalSlider_ScalesAndMovesThePedalAndKeepsTheValue()
     {
         Game.Start();
         Game.Run("frames 62", "call rescaler.Get_Scale 0.5");

@@ -9,7 +9,7 @@ public class HangarTests
     static Vector3 CameraPlace => GameObject.Find("hangarCameramover").transform.position;
 
     [Fact]
-    public void Job8_Hangar_ShowsTheSavedPlaneAndSwitchesLayoutAsTheDeviceTurns()
+    public void Hangar_ShowsTheSavedPlaneAndSwitchesLayoutAsTheDeviceTurns()
     {
         Game.Start();
         SerializedData.g_data.g_Fuselagetype = 3;
@@ -42,7 +42,7 @@ public class HangarTests
     }
 
     [Fact]
-    public void Job9_PartShops_OpenBrowseAndMoveTheCamera()
+    public void PartShops_OpenBrowseAndMoveTheCamera()
     {
         Game.Start();
         Game.Hangar();
@@ -98,7 +98,7 @@ public class HangarTests
     }
 
     [Fact]
-    public void Job10_Buying_PaysInstallsAndSaves()
+    public void Buying_PaysInstallsAndSaves()
     {
         Game.Start();
         Game.Hangar();
@@ -136,7 +136,7 @@ public class HangarTests
     }
 
     [Fact]
-    public void Job11_HangarPanelsAndButtons()
+    public void Hangar_PanelsAndButtons()
     {
         Game.Start();
         Game.Hangar();
@@ -177,7 +177,7 @@ public class HangarTests
     }
 
     [Fact]
-    public void Job12_Tutorial_TwoTimedDialogsThenTheTipsInTurn()
+    public void Tutorial_TwoTimedDialogsThenTheTipsInTurn()
     {
         Game.Start();
         Game.Hangar();

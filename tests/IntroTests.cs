@@ -4,7 +4,7 @@ using Xunit;
 public class IntroTests
 {
     [Fact]
-    public void Job2_Intro_StoresTheAdSettingAndMovesOnToTheFlightAfter60Frames()
+    public void Intro_StoresTheAdSettingAndMovesOnToTheFlightAfter60Frames()
     {
         Game.Start();
         Game.Run("set IntroPage.ads false", "frames 60");
@@ -31,7 +31,7 @@ public class IntroTests
     }
 
     [Fact]
-    public void Job3_FlashPage_OpensItsAddressesAndEscapeQuits()
+    public void FlashPage_OpensItsAddressesAndEscapeQuits()
     {
         Game.Start();
         Game.Run("scene flash", "set FlashPage.instaurl https://insta.test/page", "set FlashPage.choochoourl https://choo.test",

@@ -7,7 +7,7 @@ using Xunit;
 public class SaveFileTests
 {
     [Fact]
-    public void Job1_SaveFile_FirstRunWritesStartingStateAndLaterRunsLoadIt()
+    public void SaveFile_FirstRunWritesStartingStateAndLaterRunsLoadIt()
     {
         Game.Start();
         Assert.True(File.Exists(Path.Combine(Game.Folder, "playerinfo.dat")));
