@@ -82,10 +82,11 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                float distance = -b - (float)Math.Sqrt(disc);
+                float root = (float)Math.Sqrt(disc);
+                float distance = -b - root;
                 if (distance < 0)
                 {
-                    distance = -b + (float)Math.Sqrt(disc);
+                    distance = -b + root;
                 }
                 if (distance >= 0 && distance <= nearest)
                 {
